@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+
+namespace Populous_Map_Editor_2._0
+{
+    public partial class frmInternet : Form
+    {
+        public frmInternet(string WebsiteAddress)
+        {
+            InitializeComponent();
+            changeWebPage(WebsiteAddress);
+        }
+
+        private void changeWebPage(string website)
+        {
+
+            string test = website;
+            if (test.StartsWith("http://") == true || test.StartsWith("https://") == true)
+            {
+                w_browse.Navigate(website);
+            }
+            else
+            {
+                website = "http://" + website;
+                w_browse.Navigate(website);
+            }
+
+
+            if (w_browse.DocumentTitle.Length == 0)
+            {
+                this.Text = "Sample WebBrowser";
+            }
+            else
+            {
+                this.Text = "Sample WebBrowser - " + w_browse.DocumentTitle;
+            }
+
+            lblCurUrl.Text = website;
+        }
+        private void DownloadFile(object sender, EventArgs e) { }
+    }
+}
