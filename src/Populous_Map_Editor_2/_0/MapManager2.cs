@@ -310,6 +310,7 @@ namespace Populous_Map_Editor_2._0
 
                 br.Close();
                 fs.Close();
+                drawMap();
             }
 
         }
