@@ -33,7 +33,8 @@ class HillMaking
 
                 //now calc the height bonus for distance and stuff based on mid point
 
-                double baseHeight = height - (height / (size / 2)) * distance;
+                // A size of 1 has only the centre, at distance 0, which keeps the full height.
+                double baseHeight = distance == 0 ? height : height - (height / (size / 2)) * distance;
 
                 if (baseHeight < 0) { baseHeight = 0; }
 

@@ -235,10 +235,17 @@ namespace Populous_Map_Editor_2._0.Tests
 
             Stats stat = map.Statistics;
             Assert.Equal(700, stat.HighestLand);
-            Assert.Equal(207 * 100 / 16000, stat.LandAmount);
+            Assert.Equal(207 * 100 / 16384, stat.LandAmount);
             Assert.Equal(new[] { 200, 4, 2, 1 }, stat.LargestIsland);
             Assert.Equal(new[] { 1, 1, 1, 1, 2 }, new[] { stat.BlueObjects, stat.RedObjects, stat.YellowObjects, stat.GreenObjects, stat.WildObjects });
             Assert.Equal(new[] { 1, 2, 1 }, new[] { stat.Wildies, stat.Followers, stat.Trees });
+
+            // 1600 of the 128 x 128 tiles are 9.8 percent
+            land = new ushort[128, 128];
+            for (int x = 0; x < 40; x++)
+                for (int y = 0; y < 40; y++)
+                    land[x, y] = 5;
+            Assert.Equal(9, TestHelp.Loaded(land).Statistics.LandAmount);
         }
     }
 }

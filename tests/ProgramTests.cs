@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,7 +11,11 @@ namespace Populous_Map_Editor_2._0.Tests
         static Bitmap StartAndLook(params string[] args)
         {
             Bitmap shown = null;
-            TestHelp.ClosingWindows(() => Program.Main(args), form => shown = (Bitmap)((PictureBox)form.Controls["picMap"]).Image);
+            TestHelp.ClosingWindows(() => Program.Main(args), form =>
+            {
+                if (form is frmMain)
+                    shown = (Bitmap)((PictureBox)form.Controls["picMap"]).Image;
+            });
             return shown;
         }
 
@@ -29,6 +34,16 @@ namespace Populous_Map_Editor_2._0.Tests
             land[3, 120] = 500;
             Bitmap shown = StartAndLook(TestHelp.Level(land));
             Assert.Equal(new MapManager2().makeColour(500).ToArgb(), shown.GetPixel(3 * 4 + 1, 120 * 4 + 2).ToArgb());
+        }
+
+        [Fact]
+        public void StartWithAnInvalidOrMissingLevelShowsANewMap()
+        {
+            foreach (string path in new[] { TestHelp.Write(new byte[100], ".dat"), Path.Combine(Path.GetTempPath(), "missing.dat") })
+            {
+                Bitmap shown = StartAndLook(path);
+                Assert.Equal(Color.FromArgb(255, 75, 0, 255).ToArgb(), shown.GetPixel(300, 300).ToArgb());
+            }
         }
     }
 }

@@ -133,43 +133,45 @@ namespace Populous_Map_Editor_2._0
             //Show the save dialog box
             if(sDialog.ShowDialog() != DialogResult.Cancel) //If the user didn't hit cancel
             {
-                FileStream fs = new FileStream(sDialog.FileName, FileMode.Create);
-                BinaryWriter bw = new BinaryWriter(fs);
-                //Write the map back...
-                for(int y =0;y<128;y++)
+                using (FileStream fs = new FileStream(sDialog.FileName, FileMode.Create))
+                using (BinaryWriter bw = new BinaryWriter(fs))
                 {
-                    for(int x=0;x<128;x++)
+                    //Write the map back...
+                    for(int y =0;y<128;y++)
                     {
-                        // This order must match the read order in LoadMap, y outer and x inner, or
-                        // the map comes back transposed.
-                        bw.Write(land[x, y]);
+                        for(int x=0;x<128;x++)
+                        {
+                            // This order must match the read order in LoadMap, y outer and x inner, or
+                            // the map comes back transposed.
+                            bw.Write(land[x, y]);
+                        }
                     }
-                }
 
-                for (int x = 0; x < 49219; x++)
-                {
-                    bw.Write(_void[x]);
-                }
+                    for (int x = 0; x < 49219; x++)
+                    {
+                        bw.Write(_void[x]);
+                    }
 
-                for (int x = 0; x < 2000; x++)
-                {
-                    // Each object must write exactly 55 bytes here, or the file no longer has the
-                    // 192137 bytes that LoadMap demands.
-                    bw.Write(objs[x].exportObjAsByteArray());
-                }
+                    for (int x = 0; x < 2000; x++)
+                    {
+                        // Each object must write exactly 55 bytes here, or the file no longer has the
+                        // 192137 bytes that LoadMap demands.
+                        bw.Write(objs[x].exportObjAsByteArray());
+                    }
 
-                for (int x = 0; x < 150; x++)
-                {
-                    bw.Write(_void2[x]);
-                }
+                    for (int x = 0; x < 150; x++)
+                    {
+                        bw.Write(_void2[x]);
+                    }
 
-                //Then update the current level open
-                CurrentLevel = sDialog.FileName;
-                //and let use know that it's completed
-                MessageBox.Show("Map file saved to: " + sDialog.FileName);
-                //close it all down
-                bw.Close();
-                fs.Close();
+                    //Then update the current level open
+                    CurrentLevel = sDialog.FileName;
+                    //and let use know that it's completed
+                    MessageBox.Show("Map file saved to: " + sDialog.FileName);
+                    //close it all down
+                    bw.Close();
+                    fs.Close();
+                }
             }
             else //else say that the map file was not saved
                 MessageBox.Show("Map file not saved!");
@@ -181,49 +183,9 @@ namespace Populous_Map_Editor_2._0
             //First check if we're working with a saved map ALREADY
             if(File.Exists(CurrentLevel))
             {
-                FileStream fs = new FileStream(CurrentLevel, FileMode.Create);
-                BinaryWriter bw = new BinaryWriter(fs);
-                //Write the map back...
-                for (int y = 0; y < 128; y++)
+                using (FileStream fs = new FileStream(CurrentLevel, FileMode.Create))
+                using (BinaryWriter bw = new BinaryWriter(fs))
                 {
-                    for (int x = 0; x < 128; x++)
-                    {
-                        bw.Write(land[x, y]);
-                    }
-                }
-
-                for (int x = 0; x < 49219; x++)
-                {
-                    bw.Write(_void[x]);
-                }
-
-                for (int x = 0; x < 2000; x++)
-                {
-                    bw.Write(objs[x].exportObjAsByteArray());
-                }
-
-                for (int x = 0; x < 150; x++)
-                {
-                    bw.Write(_void2[x]);
-                }
-
-                MessageBox.Show("Map file saved to: " + CurrentLevel);
-                bw.Close();
-                fs.Close();
-            }
-            else //if not, then ask the user to specify a location
-            {
-                SaveFileDialog sDialog = new SaveFileDialog();
-                sDialog.DefaultExt = "dat"; //default to .dat extension if user doesn't specifiy one
-                sDialog.Filter = "DAT Files (*.dat)|*.dat|Populous Levels (levl2*.dat)|levl2*.dat";
-                sDialog.Title = "Save your map";
-                sDialog.OverwritePrompt = true; //let user chose whether to overrite or not
-
-                //Show the save dialog box
-                if (sDialog.ShowDialog() != DialogResult.Cancel) //If the user didn't hit cancel
-                {
-                    FileStream fs = new FileStream(sDialog.FileName, FileMode.Create);
-                    BinaryWriter bw = new BinaryWriter(fs);
                     //Write the map back...
                     for (int y = 0; y < 128; y++)
                     {
@@ -248,14 +210,58 @@ namespace Populous_Map_Editor_2._0
                         bw.Write(_void2[x]);
                     }
 
-
-                    //Then update the current level open
-                    CurrentLevel = sDialog.FileName;
-                    //and let use know that it's completed
-                    MessageBox.Show("Map file saved to: " + sDialog.FileName);
-                    //close it all down
+                    MessageBox.Show("Map file saved to: " + CurrentLevel);
                     bw.Close();
                     fs.Close();
+                }
+            }
+            else //if not, then ask the user to specify a location
+            {
+                SaveFileDialog sDialog = new SaveFileDialog();
+                sDialog.DefaultExt = "dat"; //default to .dat extension if user doesn't specifiy one
+                sDialog.Filter = "DAT Files (*.dat)|*.dat|Populous Levels (levl2*.dat)|levl2*.dat";
+                sDialog.Title = "Save your map";
+                sDialog.OverwritePrompt = true; //let user chose whether to overrite or not
+
+                //Show the save dialog box
+                if (sDialog.ShowDialog() != DialogResult.Cancel) //If the user didn't hit cancel
+                {
+                    using (FileStream fs = new FileStream(sDialog.FileName, FileMode.Create))
+                    using (BinaryWriter bw = new BinaryWriter(fs))
+                    {
+                        //Write the map back...
+                        for (int y = 0; y < 128; y++)
+                        {
+                            for (int x = 0; x < 128; x++)
+                            {
+                                bw.Write(land[x, y]);
+                            }
+                        }
+
+                        for (int x = 0; x < 49219; x++)
+                        {
+                            bw.Write(_void[x]);
+                        }
+
+                        for (int x = 0; x < 2000; x++)
+                        {
+                            bw.Write(objs[x].exportObjAsByteArray());
+                        }
+
+                        for (int x = 0; x < 150; x++)
+                        {
+                            bw.Write(_void2[x]);
+                        }
+
+
+                        //Then update the current level open
+                        CurrentLevel = sDialog.FileName;
+                        //and let use know that it's completed
+                        MessageBox.Show("Map file saved to: " + sDialog.FileName);
+                        //close it all down
+                        bw.Close();
+                        fs.Close();
+                    }
                 }
                 else //else say that the map file was not saved
                     MessageBox.Show("Map file not saved!");
@@ -269,7 +275,7 @@ namespace Populous_Map_Editor_2._0
             FileInfo fInfo = new FileInfo(CurrentLevel);
             // The length check guarantees every read below finds its bytes, so no end-of-stream
             // case is handled later.
-            if(fInfo.Extension != ".dat" | fInfo.Length != 192137) //description of map is 192137 bytes
+            if(!fInfo.Exists || fInfo.Extension != ".dat" | fInfo.Length != 192137) //description of map is 192137 bytes
                 MessageBox.Show("Error loading file, level invalid!");
             else
             {
@@ -446,7 +452,12 @@ namespace Populous_Map_Editor_2._0
         {
             if (boolArray.GetUpperBound(0) > 8)
                 return 0;
-            return System.Convert.ToByte(boolArray);
+            // Entry i sets bit i; a ninth entry has no bit left in a byte.
+            byte value = 0;
+            for (int i = 0; i < boolArray.Length; i++)
+                if (boolArray[i])
+                    value |= (byte)(1 << i);
+            return value;
         }
         #endregion
 
@@ -899,12 +910,13 @@ namespace Populous_Map_Editor_2._0
         private int freeunit()
         {
             int object1 = 0;
-            // A slot counts as free when its utype is 0; the scan stops at the last slot.
+            // A slot counts as free when its utype is 0; with every slot in use the scan ends
+            // past the last one and -1 is returned.
             while (objs[object1].utype > 0)
             {
-                if (object1 == 1999)
-                    break;
                 object1++;
+                if (object1 == 2000)
+                    break;
             }
 
             if (object1 > 1999)
@@ -1102,7 +1114,7 @@ namespace Populous_Map_Editor_2._0
             Stat.HighestLand = highestland;
 
             //Set stats land amount
-            Stat.LandAmount = CInt(tilecount * 100 / 16000L);
+            Stat.LandAmount = CInt(tilecount * 100 / 16384L);
 
             //Set stats largest islands
             Stat.LargestIsland[0] = IDArray[1, 1];
@@ -1170,6 +1182,7 @@ namespace Populous_Map_Editor_2._0
         {
             int x, y;
             int site = 0;
+            Array.Clear(terrain, 0, terrain.Length);
             for (x = 0; x < 128; x++)
             {
                 for (y = 0; y < 128; y++)
@@ -1189,7 +1202,7 @@ namespace Populous_Map_Editor_2._0
             int i = 0;
             // Counts entries until the first height of 0; ListLandSites only stores tiles with
             // height above 0, so this gives the number of listed land sites.
-            while (terrain[i].height > 0)
+            while (i < terrain.Length && terrain[i].height > 0)
                 i++;
 
             return i;
@@ -1225,9 +1238,10 @@ namespace Populous_Map_Editor_2._0
         //Additional constructors
         public MapManager2(string File)
         {
+            newMap();
             CurrentLevel = File;
-            // The constructor loads from the given path; an invalid file only shows a message and
-            // leaves the arrays unfilled.
+            // The constructor loads from the given path; a missing or invalid file only shows a
+            // message and leaves the new map in place.
             LoadMap();
         }
 

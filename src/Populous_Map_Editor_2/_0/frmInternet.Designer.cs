@@ -43,6 +43,7 @@ namespace Populous_Map_Editor_2._0
             this.w_browse.Size = new System.Drawing.Size(284, 242);
             this.w_browse.TabIndex = 0;
             this.w_browse.FileDownload += new System.EventHandler(this.DownloadFile);
+            this.w_browse.DocumentTitleChanged += new System.EventHandler(this.ShowTitle);
             // 
             // statusStrip1
             // 

@@ -37,6 +37,11 @@ namespace Populous_Map_Editor_2._0
 
             lblCurUrl.Text = website;
         }
+        //The page loads after Navigate returns, so its title is shown once it arrives
+        private void ShowTitle(object sender, EventArgs e)
+        {
+            this.Text = w_browse.DocumentTitle.Length == 0 ? "Sample WebBrowser" : "Sample WebBrowser - " + w_browse.DocumentTitle;
+        }
         private void DownloadFile(object sender, EventArgs e) { }
     }
 }
