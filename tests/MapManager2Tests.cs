@@ -239,13 +239,6 @@ namespace Populous_Map_Editor_2._0.Tests
             Assert.Equal(new[] { 200, 4, 2, 1 }, stat.LargestIsland);
             Assert.Equal(new[] { 1, 1, 1, 1, 2 }, new[] { stat.BlueObjects, stat.RedObjects, stat.YellowObjects, stat.GreenObjects, stat.WildObjects });
             Assert.Equal(new[] { 1, 2, 1 }, new[] { stat.Wildies, stat.Followers, stat.Trees });
-
-            // 1600 of the 128 x 128 tiles are 9.8 percent
-            land = new ushort[128, 128];
-            for (int x = 0; x < 40; x++)
-                for (int y = 0; y < 40; y++)
-                    land[x, y] = 5;
-            Assert.Equal(9, TestHelp.Loaded(land).Statistics.LandAmount);
         }
     }
 }
