@@ -14,8 +14,7 @@ namespace Populous_Map_Editor_2._0
         private void changeWebPage(string website)
         {
 
-            string test = website;
-            if (test.StartsWith("http://") == true || test.StartsWith("https://") == true)
+            if (website.StartsWith("http://") || website.StartsWith("https://"))
             {
                 w_browse.Navigate(website);
             }
