@@ -10,6 +10,9 @@ namespace Populous_Map_Editor_2._0
         ushort[, ] land = new ushort[128, 128];
 
         //Vars for importing/saving map
+        // Loads, saves and sizes follow one fixed level layout of 192137 bytes: 128*128
+        // heights of 2 bytes (32768), 49219 bytes kept as read, 2000 objects of 55 bytes each
+        // (110000) and a 150 byte tail. 32768 + 49219 + 110000 + 150 = 192137.
         byte[] _void = new byte[49219];
         Pop3Obj[] objs = new Pop3Obj[2000];
         byte[] _void2 = new byte[150];
@@ -32,9 +35,6 @@ namespace Populous_Map_Editor_2._0
 
             long r, g, b, yy;
 
-            // Loads, saves and sizes follow one fixed level layout of 192137 bytes: 128*128
-            // heights of 2 bytes (32768), 49219 bytes kept as read, 2000 objects of 55 bytes each
-            // (110000) and a 150 byte tail. 32768 + 49219 + 110000 + 150 = 192137.
             if(Math.Pow(Math.Sqrt(Math.Sqrt(tile))*2,1.8).ToString().Contains("."))
             {
                 yy = tile / 4;
