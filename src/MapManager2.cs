@@ -392,7 +392,7 @@ namespace Populous_Map_Editor_2._0
             for(int x=0;x<2000;x++)
             {
                 objs[x] = new Pop3Obj();
-                objs[x].loadObj(0b0, 0b0, 0b0, 0b0, 0b0, 0b0, 0b0, 0b0, TempObj);
+                objs[x].loadObj(0, 0, 0, 0, 0, 0, 0, 0, TempObj);
 
             }
 
