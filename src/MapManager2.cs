@@ -909,19 +909,19 @@ namespace Populous_Map_Editor_2._0
 
         private int freeunit()
         {
-            int object1 = 0;
+            int slot = 0;
             // A slot counts as free when its utype is 0; with every slot in use the scan ends
             // past the last one and -1 is returned.
-            while (objs[object1].utype > 0)
+            while (objs[slot].utype > 0)
             {
-                object1++;
-                if (object1 == 2000)
+                slot++;
+                if (slot == 2000)
                     break;
             }
 
-            if (object1 > 1999)
+            if (slot > 1999)
                 return -1;
-            return object1;
+            return slot;
         }
 
         //Additional functions
